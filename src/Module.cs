@@ -1,6 +1,6 @@
 internal class Module
 {
-    public static System.Random randoom;
+    public static System.Random randoom = new System.Random();
 
     internal static void printi(int value)
     {
