@@ -1,6 +1,6 @@
 internal class Module
 {
-    public static System.Random randoom = new System.Random();
+    public static System.Random generator = new System.Random();
 
     internal static void printi(int value)
     {
@@ -90,7 +90,7 @@ internal class Module
     public static int random(int max)
     {
         int i;
-        i = randoom.Next(0, max);
+        i = generator.Next(0, max);
         return i;
     }
 
