@@ -29,9 +29,7 @@ internal class Module
 
     internal static int read()
     {
-        int value;
-        value = int.Parse(System.Console.ReadLine());
-        return value;
+        return int.Parse(System.Console.ReadLine());
     }
 
     internal static float itf(int value)
@@ -56,9 +54,7 @@ internal class Module
 
     public static char readch()
     {
-        char c;
-        c = System.Console.ReadKey().KeyChar;
-        return c;
+        return System.Console.ReadKey().KeyChar;
     }
 
     public static float readr()
@@ -66,7 +62,6 @@ internal class Module
         float value = 0;
         bool parsed;
         string line;
-        bool retry;
         parsed = false;
         do
         {
@@ -76,22 +71,19 @@ internal class Module
                 value = float.Parse(line);
                 parsed = true;
             }
-            catch (System.FormatException e)
+            catch (System.FormatException)
             {
             }
-            catch (System.Exception e)
+            catch (System.Exception)
             {
             }
-            retry = !parsed;
-        } while (retry);
+        } while (!parsed);
         return value;
     }
 
     public static int random(int max)
     {
-        int i;
-        i = generator.Next(0, max);
-        return i;
+        return generator.Next(0, max);
     }
 
     public static void swap(int[] array, int first, int second)

@@ -22,7 +22,7 @@ namespace quicksort
                 Console.WriteLine(data[i]);
             }
 
-            string line = Console.ReadLine();
+            Console.ReadLine();
         }
 
         public static int[] sort(int[] a)
